@@ -19,7 +19,8 @@ public partial class _Default : System.Web.UI.Page
     {
         var code = txtCode.Text;
         QRCodeGenerator qrGenerator = new QRCodeGenerator();
-        QRCodeGenerator.QRCode qrCode = qrGenerator.CreateQrCode(code, QRCodeGenerator.ECCLevel.Q);
+        QRCodeData qrCodeData = qrGenerator.CreateQrCode(code, QRCodeGenerator.ECCLevel.Q);
+        QRCode qrCode = new QRCode(qrCodeData);
 
         System.Web.UI.WebControls.Image imgBarcode = new System.Web.UI.WebControls.Image
         {

@@ -1,0 +1,39 @@
+#!/bin/bash
+# Builds and starts the site, drives its pages as a browser posts them, and checks what they answer.
+cd "$(dirname "$0")"
+u=http://127.0.0.1:8080
+setsid ./run.sh > run.log 2>&1 &
+trap "kill -- -$!" EXIT
+for i in $(seq 120); do curl -sf $u/ > /dev/null && break; sleep 1; done
+t=$(mktemp -d)
+passed=0 failed=0
+check() { # NAME TEXT: passes when the last answer holds TEXT
+    if grep -qF -- "$2" $t/out; then passed=$((passed + 1)); else failed=$((failed + 1)); echo "FAIL: $1"; fi
+}
+post() { # PAGE FIELD...: posts PAGE back with its hidden fields and the fields given
+    fields=$(curl -s $u/$1 | grep -o 'name="__[A-Z]*" id="[^"]*" value="[^"]*"' | sed 's/name="\([^"]*\)".*value="/--form-string \1=/; s/"$//')
+    curl -s $fields "${@:2}" $u/$1 > $t/out
+}
+read_picture() { post GeneratorAndReadQRCode.aspx -F fuImageQRCode=@$1 -F btnReadQRCdoe=Read; }
+
+post Default.aspx -F "txtCode=hello world" -F btnGenerate=Generate
+check "Default generates a PNG" 'src="data:image/png;base64,'
+sed -n 's/.*data:image\/png;base64,\([^"]*\)".*/\1/p' $t/out | base64 -d > $t/qr.png
+read_picture $t/qr.png
+check "the PNG reads back" "QR Code :  hello world"
+
+post GeneratorAndReadQRCode.aspx -F txtCode=page2 -F btnGenerator=Generate
+check "Generate shows its JPEG" 'src="Uploads/Images/page2.jpg"'
+curl -sf $u/Uploads/Images/page2.jpg -o $t/page2.jpg
+read_picture $t/page2.jpg
+check "the JPEG reads back" "QR Code :  page2"
+echo iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAAAAAA6fptVAAAACklEQVR4nGP4DwABAQEAsTj2FAAAAABJRU5ErkJggg== | base64 -d > $t/blank.png
+read_picture $t/blank.png
+check "a picture with no QR code" "Chưa có mã QRCode!!!"
+
+post GeneratorAndReadQRCode.aspx -F txtCode=../x -F btnGenerator=Generate
+{ [ -e src/Uploads/x.jpg ] || echo kept; } > $t/out
+check "texts that leave Uploads/Images save nothing" kept
+
+echo "$passed passed, $failed failed"
+[ $failed = 0 ]
