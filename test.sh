@@ -31,6 +31,15 @@ echo iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAAAAAA6fptVAAAACklEQVR4nGP4DwABAQEAsTj2FAA
 read_picture $t/blank.png
 check "a picture with no QR code" "Chưa có mã QRCode!!!"
 
+post Default.aspx -F txtCode=saved -F btnSaveQRCode="Save QR"
+check "Save links its JPEG" '<a href="/Uploads/Images/saved.jpg">'
+{ curl -sf $u/Uploads/Images/saved.jpg > /dev/null && echo served; } > $t/out
+check "the saved JPEG is served" served
+post Default.aspx -F txtCode=saved -F btnDecode="Decode QR"
+check "Decode reads the saved code" "QR Code :  saved"
+post Default.aspx -F txtCode=never-saved -F btnDecode="Decode QR"
+check "Decode of a text never saved" "Chưa có mã QRCode!!!"
+post Default.aspx -F txtCode=../x -F btnSaveQRCode="Save QR"
 post GeneratorAndReadQRCode.aspx -F txtCode=../x -F btnGenerator=Generate
 { [ -e src/Uploads/x.jpg ] || echo kept; } > $t/out
 check "texts that leave Uploads/Images save nothing" kept
