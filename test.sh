@@ -44,5 +44,9 @@ post GeneratorAndReadQRCode.aspx -F txtCode=../x -F btnGenerator=Generate
 { [ -e src/Uploads/x.jpg ] || echo kept; } > $t/out
 check "texts that leave Uploads/Images save nothing" kept
 
+curl -sf $u/Camera.aspx > $t/out
+check "Camera has its video" '<video id="video"'
+check "Camera asks for the camera" "getUserMedia({ video: true })"
+
 echo "$passed passed, $failed failed"
 [ $failed = 0 ]
