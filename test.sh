@@ -2,10 +2,10 @@
 # Builds and starts the site, drives its pages as a browser posts them, and checks what they answer.
 cd "$(dirname "$0")"
 u=http://127.0.0.1:8080
-setsid ./run.sh > run.log 2>&1 &
-trap "kill -- -$!" EXIT
-for i in $(seq 120); do curl -sf $u/ > /dev/null && break; sleep 1; done
 t=$(mktemp -d)
+setsid ./run.sh > run.log 2>&1 &
+trap "kill -- -$!; rm -rf $t" EXIT
+for i in $(seq 120); do curl -sf $u/ > /dev/null && break; sleep 1; done
 passed=0 failed=0
 check() { # NAME TEXT: passes when the last answer holds TEXT
     if grep -qF -- "$2" $t/out; then passed=$((passed + 1)); else failed=$((failed + 1)); echo "FAIL: $1"; fi
