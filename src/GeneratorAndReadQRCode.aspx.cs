@@ -44,9 +44,11 @@ public partial class GeneratorAndReadQRCode : System.Web.UI.Page
         string rfile = Path.GetFullPath(Server.MapPath("~/Uploads/Images/" + code + ".jpg"));
         if (!rfile.StartsWith(imageFolder, StringComparison.OrdinalIgnoreCase))
         {
+            bm.Dispose();
             return;
         }
-        Bitmap rsize = new Bitmap(bm);
+        using (bm)
+        using (Bitmap rsize = new Bitmap(bm))
         using (MemoryStream memory = new MemoryStream())
         {
             using (FileStream fs = new FileStream(rfile, FileMode.Create, FileAccess.ReadWrite))
@@ -71,14 +73,18 @@ public partial class GeneratorAndReadQRCode : System.Web.UI.Page
     {
         if (fuImageQRCode.HasFile)
         {
-            string sThoiGian = DateTime.Now.ToString("ddMMyyhhmmss");
+            string sThoiGian = DateTime.Now.ToString("ddMMyyHHmmssfff");
             string sFileName = String.Concat(sThoiGian, "-kiemtrataisan.jpg");
             fuImageQRCode.SaveAs(Server.MapPath("~/Uploads/ImgCheckQRCode/") + sFileName);
 
 
             BarcodeReader rs = new ZXing.BarcodeReader();
             string file = Path.Combine(Request.MapPath("~/Uploads/ImgCheckQRCode"), sFileName);
-            var result = rs.Decode(new Bitmap(file));
+            Result result;
+            using (Bitmap bitMap = new Bitmap(file))
+            {
+                result = rs.Decode(bitMap);
+            }
             if (result != null)
             {
                 lblQRCode.Text = "QR Code :  " + result.Text;
