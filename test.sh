@@ -14,7 +14,7 @@ post() { # PAGE FIELD...: posts PAGE back with its hidden fields and the fields 
     fields=$(curl -s $u/$1 | grep -o 'name="__[A-Z]*" id="[^"]*" value="[^"]*"' | sed 's/name="\([^"]*\)".*value="/--form-string \1=/; s/"$//')
     curl -s $fields "${@:2}" $u/$1 > $t/out
 }
-read_picture() { post GeneratorAndReadQRCode.aspx -F fuImageQRCode=@$1 -F btnReadQRCdoe=Read; }
+read_picture() { post GeneratorAndReadQRCode.aspx -F fuImageQRCode=@$1 -F btnReadQRCode=Read; }
 
 post Default.aspx -F "txtCode=hello world" -F btnGenerate=Generate
 check "Default generates a PNG" 'src="data:image/png;base64,'

@@ -7,7 +7,7 @@
 <asp:Button ID="btnGenerator" runat="server" Text="Generate" OnClick="btnGenerator_Click" />
 <asp:Image ID="imgQRCode" runat="server" Visible="false" />
 <asp:FileUpload ID="fuImageQRCode" runat="server" />
-<asp:Button ID="btnReadQRCdoe" runat="server" Text="Read" OnClick="btnReadQRCdoe_Click" />
+<asp:Button ID="btnReadQRCode" runat="server" Text="Read" OnClick="btnReadQRCode_Click" />
 <asp:Label ID="lblQRCode" runat="server" />
 <asp:Image ID="imgShowImage" runat="server" />
 </form>

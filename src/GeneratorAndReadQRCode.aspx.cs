@@ -20,7 +20,7 @@ public partial class GeneratorAndReadQRCode : System.Web.UI.Page
         GenerateCode(txtCode.Text);
     }
 
-    protected void btnReadQRCdoe_Click(object sender, EventArgs e)
+    protected void btnReadQRCode_Click(object sender, EventArgs e)
     {
         if (imgShowImage.ImageUrl != null)
         {
