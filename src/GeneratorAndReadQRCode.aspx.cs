@@ -35,7 +35,6 @@ public partial class GeneratorAndReadQRCode : System.Web.UI.Page
         BarcodeWriter wr = new BarcodeWriter();
         wr.Format = BarcodeFormat.QR_CODE;
 
-        Bitmap bm = wr.Write(code);
         string imageFolder = Path.GetFullPath(Server.MapPath("~/Uploads/Images/"));
         if (!imageFolder.EndsWith(Path.DirectorySeparatorChar.ToString()))
         {
@@ -44,10 +43,9 @@ public partial class GeneratorAndReadQRCode : System.Web.UI.Page
         string rfile = Path.GetFullPath(Server.MapPath("~/Uploads/Images/" + code + ".jpg"));
         if (!rfile.StartsWith(imageFolder, StringComparison.OrdinalIgnoreCase))
         {
-            bm.Dispose();
             return;
         }
-        using (bm)
+        using (Bitmap bm = wr.Write(code))
         using (Bitmap rsize = new Bitmap(bm))
         using (MemoryStream memory = new MemoryStream())
         {
